@@ -96,6 +96,9 @@ namespace WindowsFormsApplication1
 
         private void Empfangen_Tick(object sender, EventArgs e)
         {
+            // Mono never raises DataReceived, so a waiting line is handed on here.
+            if (Type.GetType("Mono.Runtime") != null && COMPORT.IsOpen && COMPORT.BytesToRead > 0)
+                COMPORT_DataReceived(COMPORT, null);
             tb_empfangen.Text=Einlesen;
         }
     }

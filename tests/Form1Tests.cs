@@ -86,4 +86,19 @@ public class Form1Tests : IDisposable
         ClickAndAwait("data mode", "Programmier-Modus");
         ClickAndAwait("programming mode", "Daten-Modus");
     }
+
+    [Fact]
+    public void Data_mode_shows_each_line_the_device_sends()
+    {
+        StartDevice();
+        var box = Find<TextBox>("tb_empfangen");
+        Until(() => (string)On(() => box.Text) == "Noch nichts");
+        ClickAndAwait("data mode", "Programmier-Modus");
+        foreach (var line in new[] { "12.5", "13.0" })
+        {
+            device.StandardInput.WriteLine(line);
+            device.StandardInput.Flush();
+            Until(() => (string)On(() => box.Text) == line);
+        }
+    }
 }
