@@ -42,7 +42,6 @@ namespace WindowsFormsApplication1
                 // Data mode left the port open, and it must be closed before PortName can be
                 // changed.
                 COMPORT.Close();
-                bt_Daten_Prog.Text = "Daten-Modus";
                 COMPORT.PortName = comboBoxPortname.Text;
                 COMPORT.BaudRate = 19200;//Programmierbaudrate
                 COMPORT.DataBits = 8;
@@ -53,12 +52,12 @@ namespace WindowsFormsApplication1
                 COMPORT.Write(Data, 0, Data.Length);
                 COMPORT.Close();
                 Datenmodus = false;
+                bt_Daten_Prog.Text = "Daten-Modus";
                 
             }
 
             else//Wenn Programmiermodus aktiv dann Datenmodus aktivieren
             {
-                bt_Daten_Prog.Text = "Programmier-Modus";
                 COMPORT.PortName = comboBoxPortname.Text;
                 COMPORT.BaudRate = 19200;//Programmierbaudrate
                 COMPORT.DataBits = 8;
@@ -74,6 +73,7 @@ namespace WindowsFormsApplication1
                 COMPORT.BaudRate = 9600;
                 COMPORT.Open();
                 Datenmodus = true;
+                bt_Daten_Prog.Text = "Programmier-Modus";
                 
             }
         }

@@ -75,6 +75,10 @@ public class Form1Tests : IDisposable
     [Fact]
     public void First_click_switches_the_device_to_data_mode()
     {
+        var button = Find<Button>("bt_Daten_Prog");
+        On(() => Find<ComboBox>("comboBoxPortname").Text = "");
+        Assert.ThrowsAny<Exception>(() => On(() => { button.PerformClick(); return null; }));
+        Assert.Equal("Datenmodus", On(() => button.Text));
         StartDevice();
         ClickAndAwait("data mode", "Programmier-Modus");
     }
