@@ -48,7 +48,7 @@ namespace WindowsFormsApplication1
                 COMPORT.StopBits = System.IO.Ports.StopBits.One;
                 COMPORT.Parity = System.IO.Ports.Parity.None;
                 COMPORT.Open();
-                byte[] Data = new byte[8] { (byte)0xE6,(byte)0xB5,(byte)0xBA,(byte)0xB9,(byte)0xB2,(byte)0xB3,(byte)0xA9,(byte)0x70 };//Command ausgeben
+                byte[] Data = new byte[8] { 0xE6,0xB5,0xBA,0xB9,0xB2,0xB3,0xA9,0x70 };//Command ausgeben
                 COMPORT.Write(Data, 0, Data.Length);
                 COMPORT.Close();
                 Datenmodus = false;
@@ -65,7 +65,7 @@ namespace WindowsFormsApplication1
                 COMPORT.Parity = System.IO.Ports.Parity.None;
                 COMPORT.Open();
                 // This is the same command as for programming mode except for the last byte.
-                byte[] Data = new byte[8] { (byte)0xE6, (byte)0xB5, (byte)0xBA, (byte)0xB9, (byte)0xB2, (byte)0xB3, (byte)0xA9, (byte)0x64 };
+                byte[] Data = new byte[8] { 0xE6, 0xB5, 0xBA, 0xB9, 0xB2, 0xB3, 0xA9, 0x64 };
                 COMPORT.Write(Data, 0, Data.Length);
                 COMPORT.Close();
                 // Data mode listens at 9600 baud. The port stays open so DataReceived keeps firing
